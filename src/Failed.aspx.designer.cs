@@ -1,0 +1,7 @@
+namespace CommonPrePrimary
+{
+    public partial class Failed
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
