@@ -36,7 +36,7 @@ namespace CommonPrePrimary
         private void PrintDetail(int id)
         {
             
-            DataSet ds = DAV_Student_Apllicant.Print(id);
+            DataSet ds = BRILARIA_Student_Apllicant.Print(id);
             DataTable dt = ds.Tables[Table.tbl_ApplicantDetail];
 
             lblregistrationno.Text = dt.Rows[0]["ApplicantID"].ToString();

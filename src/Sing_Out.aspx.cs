@@ -9,7 +9,8 @@ namespace CommonPrePrimary
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            Session.Abandon();
+            Session.Clear();
         }
     }
 }

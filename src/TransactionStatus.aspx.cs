@@ -90,6 +90,7 @@ namespace CommonPrePrimary
                             }
                         }
                     }
+                    Session["Atom_txn_Id"] = tracking_id;
 
 
 
@@ -253,9 +254,6 @@ namespace CommonPrePrimary
             SmtpClient smtp = new SmtpClient();
             smtp.UseDefaultCredentials = false;
             smtp.Credentials = AuthenticationInfo;
-            smtp.Host = "em1.mailhost.example";
-            smtp.Port = 25;
-            smtp.Host = "relay-hosting.secureserver.net";
             smtp.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
             smtp.EnableSsl = false;
             smtp.Send(message);

@@ -36,7 +36,7 @@ namespace online_Admission_quarebex.AdminSection
 
         private void GetDetail()
         {
-            DataTable dt = DAV_Student_Apllicant.GetAll().Tables[0];
+            DataTable dt = BRILARIA_Student_Apllicant.GetAll().Tables[0];
             lvDetail.DataSource = dt;
             lvDetail.DataBind();
         }
@@ -45,7 +45,7 @@ namespace online_Admission_quarebex.AdminSection
         {
             if (e.CommandName == "Delete")
             {
-                DataTable dt = DAV_Student_Apllicant.DeleteApplicant(Convert.ToInt32(e.CommandArgument)).Tables[0];
+                DataTable dt = BRILARIA_Student_Apllicant.DeleteApplicant(Convert.ToInt32(e.CommandArgument)).Tables[0];
                 if (dt.Rows.Count > 0)
                 {
                     GetDetail();
