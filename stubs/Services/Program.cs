@@ -56,9 +56,10 @@ app.Run();
 static class Record
 {
     public static string Dir;
+    static readonly JsonSerializerOptions Json = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
     public static void Write(string file, object entry)
     {
-        lock (typeof(Record)) File.AppendAllText(Path.Combine(Dir, file), JsonSerializer.Serialize(entry, new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }) + "\n");
+        lock (typeof(Record)) File.AppendAllText(Path.Combine(Dir, file), JsonSerializer.Serialize(entry, Json) + "\n");
     }
 }
