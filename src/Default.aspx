@@ -16,7 +16,7 @@
             <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtmotmobileno" ValidationGroup="p1"
                 ErrorMessage="Please enter your mobile no." ForeColor="Red" /></p>
         <asp:Button ID="btnLogin" runat="server" Text="Get Password" ValidationGroup="p1" OnClick="btnLogin_Click" />
-        <p><asp:Label ID="lblerror" runat="server" Visible="false" ForeColor="Green" /><asp:Label ID="lblnumber" runat="server" Visible="false" /></p>
+        <p><asp:Label ID="lblerror" runat="server" Visible="false" ForeColor="Green" /><asp:Label ID="lblnumber" runat="server" Visible="false" EnableViewState="false" /></p>
     </fieldset>
     <fieldset>
         <legend><asp:Label ID="Label1" runat="server" Text="Sign in" /></legend>

@@ -178,7 +178,7 @@ namespace CommonPrePrimary
                     {
                         Session["id"] = dtLoginvalidate.Rows[0]["ID"].ToString();
                         Session["EmailID"] = dtLoginvalidate.Rows[0]["EmailID"].ToString();
-                        SqlConnection con = new SqlConnection(cs);
+                        using SqlConnection con = new SqlConnection(cs);
                         con.Open();
                         SqlCommand cmd = new SqlCommand("select ApplicantID,isSubmit from tbl_ApplicantDetail where ParentFk=@ParentFk", con);
                         cmd.Parameters.AddWithValue("@ParentFk", dtLoginvalidate.Rows[0]["ID"]);

@@ -17,7 +17,7 @@ namespace CommonPrePrimary
             int id = Convert.ToInt32(Session["ApplicationId"]);
             string txnId = Convert.ToString(Session["Atom_txn_Id"]);
 
-            SqlConnection con = new SqlConnection(cs);
+            using SqlConnection con = new SqlConnection(cs);
             con.Open();
             SqlCommand cmd = new SqlCommand("update tbl_ApplicantDetail set TransactionId=@TransactionId where applicantid=@ApplicantId ", con);
             cmd.Parameters.AddWithValue("@TransactionId", txnId);

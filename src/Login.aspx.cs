@@ -23,7 +23,7 @@ namespace CommonPrePrimary
         }
         protected void btnlogin_Click(object sender, EventArgs e)
         {
-            SqlConnection sqlcon = new SqlConnection(ctr);
+            using SqlConnection sqlcon = new SqlConnection(ctr);
             sqlcon.Open();
             SqlCommand cmd = new SqlCommand("SELECT * FROM MIRMUserSection WHERE USERID=@UserId AND PASSWORD =@Password AND USERTYPE=1", sqlcon);
             cmd.Parameters.AddWithValue("@UserId", txtusername.Text);

@@ -276,7 +276,7 @@ namespace CommonPrePrimary
         private void save()
         {
             string dob = txtage.Text;
-            int bno = Convert.ToInt32(dob.Substring(0, 2));
+            int bno = Convert.ToInt32(dob.Substring(0, Math.Min(2, dob.Length)));
 
             if (bno > 3)
             {

@@ -25,7 +25,11 @@ namespace CommonPrePrimary
                     int idd= Convert.ToInt32(Session["ApplicationID"]);
                     if (idd==0)
                     {
-                         idd = Convert.ToInt32(id);
+                         int.TryParse(id, out idd);
+                         if (Session["UserName"] == null && BRILARIA_Student_Apllicant.Getdetails(Convert.ToInt32(Session["id"])).Tables[0].Select("ApplicantID=" + idd).Length == 0)
+                         {
+                             Response.Redirect("Default.aspx");
+                         }
                     }
                     PrintDetail(idd);
                     
@@ -38,6 +42,10 @@ namespace CommonPrePrimary
             
             DataSet ds = BRILARIA_Student_Apllicant.Print(id);
             DataTable dt = ds.Tables[Table.tbl_ApplicantDetail];
+            if (dt.Rows.Count == 0)
+            {
+                return;
+            }
 
             lblregistrationno.Text = dt.Rows[0]["ApplicantID"].ToString();
             lblclass.Text = dt.Rows[0]["class"].ToString();

@@ -32,7 +32,7 @@ namespace CommonPrePrimary
                     cmd.Parameters.Add("@TransactionId", SqlDbType.NVarChar, 50).Value = ATOM_txn;
                     cmd.Parameters.Add("@ApplicantID", SqlDbType.Int).Value = appID;
                     con.Open();
-                    int rows = cmd.ExecuteNonQuery();
+                    int rows = Convert.ToString(Session["flag"]) == "0" ? cmd.ExecuteNonQuery() : 0;
                     if (rows > 0 )
                     {
 

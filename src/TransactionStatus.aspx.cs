@@ -49,7 +49,7 @@ namespace CommonPrePrimary
                                 }
                                 else
                                 {
-                                    Response.Redirect("Failed.aspxValue :" + Value + ".Session :25.00");
+                                    Response.Redirect("Failed.aspx");
                                 }
                             }
                             else
@@ -130,6 +130,10 @@ namespace CommonPrePrimary
                 }
                 catch (Exception ex)
                 {
+                    if (!(ex is System.Threading.ThreadAbortException))
+                    {
+                        Response.Redirect("Failed.aspx");
+                    }
                 }
             }
         }
@@ -160,7 +164,10 @@ namespace CommonPrePrimary
             }
             catch
             {
-                result = "Failed";
+                if (result != "Success")
+                {
+                    result = "Failed";
+                }
             }
             return result;
         }
@@ -194,7 +201,7 @@ namespace CommonPrePrimary
 
         {
             string EmailID = string.Empty;
-            SqlConnection cnn = new SqlConnection(cs);
+            using (SqlConnection cnn = new SqlConnection(cs))
             {
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(@"select FatherEmailID from tbl_ApplicantDetail where ApplicantID=" + ApplicationNo + " ", cnn);
@@ -212,7 +219,7 @@ namespace CommonPrePrimary
 
         {
             string MobileNo = string.Empty;
-            SqlConnection cnn = new SqlConnection(cs);
+            using (SqlConnection cnn = new SqlConnection(cs))
             {
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(@"select FatherMobileNum from tbl_ApplicantDetail where ApplicantID=" + ApplicationNo + " ", cnn);
@@ -251,7 +258,7 @@ namespace CommonPrePrimary
             message.Priority = MailPriority.High;
             NetworkCredential AuthenticationInfo = new NetworkCredential("office@school.example", "<smtp-password>");
 
-            SmtpClient smtp = new SmtpClient();
+            using SmtpClient smtp = new SmtpClient();
             smtp.UseDefaultCredentials = false;
             smtp.Credentials = AuthenticationInfo;
             smtp.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;

@@ -1,6 +1,7 @@
 using System.Net;
 using System.Text.Json;
 using System.Text.RegularExpressions;
+using Npgsql;
 
 // Drives the started site as a browser does: cookies, redirects, and each page's form posted back
 class Browser
@@ -81,22 +82,22 @@ class Browser
         return await Submit(new() { ["txtUserName"] = mobile, ["txtPassword"] = password, ["btnproceed"] = "Sign In" });
     }
 
-    public static Dictionary<string, string> Form(string mobile) => new()
+    public static Dictionary<string, string> Form(string mobile, string fatherEmail = null) => new()
     {
         ["ddlclass"] = "LKG", ["txtappfname"] = "Asha", ["txtappmname"] = "Rani", ["txtapplname"] = "Verma", ["txtdob"] = "15/03/2021",
         ["txtage"] = "3", ["ddlgender"] = "Female", ["ddlcategory"] = "General", ["txtaadhar"] = "123412341234", ["txtmotounge"] = "Hindi",
         ["txtfmfname"] = "Ravi Verma", ["txtmfname"] = "Sita Verma", ["txtfatheroccu"] = "Engineer", ["txtmotherocu"] = "Teacher",
         ["txtfatofcadress"] = "1 Office Road", ["txtmotofcaddress"] = "2 School Road", ["txtfatmobileno"] = mobile, ["txtmotmobileno"] = "9800000000",
-        ["txtfatemailid"] = $"f{mobile}@example.com", ["txtmotemailid"] = "sita@example.com", ["txtcaddress"] = "5 Main Street", ["txtccity"] = "Delhi",
+        ["txtfatemailid"] = fatherEmail ?? $"f{mobile}@example.com", ["txtmotemailid"] = "sita@example.com", ["txtcaddress"] = "5 Main Street", ["txtccity"] = "Delhi",
         ["ddlcstate"] = "Delhi", ["txtcpin"] = "110001", ["txtPreSchl"] = "None", ["txtMedium"] = "English", ["txtMarks"] = "A", ["ddlsibling"] = "No",
         ["Chkdeclare"] = "on", ["btnsave"] = "Save",
     };
 
     // A new parent signs in and saves the form with three photos; the page is then the payment form
-    public async Task<string> Apply(string mobile)
+    public async Task<string> Apply(string mobile, string fatherEmail = null)
     {
         await SignIn(mobile, await GetPassword(mobile));
-        await Submit(Form(mobile), "FUphotograph", "FUMother", "FUFather");
+        await Submit(Form(mobile, fatherEmail), "FUphotograph", "FUMother", "FUFather");
         return Regex.Match(Html, "name=\"order_id\" type=\"hidden\" value=\"(\\d+)\"").Groups[1].Value;
     }
 
@@ -107,5 +108,15 @@ class Browser
         if (paid) await new HttpClient().PostAsync("http://127.0.0.1:18080/paid?order_id=" + orderId, null);
         await Submit();
         await Submit();
+    }
+
+    // a statement on run.sh test's database, straight through PostgreSQL
+    public static void Sql(string sql, params object[] values)
+    {
+        using var con = new NpgsqlConnection("Host=127.0.0.1;Username=admission;Password=admission;Database=admission_test");
+        con.Open();
+        using var cmd = new NpgsqlCommand(sql, con);
+        foreach (object value in values) cmd.Parameters.Add(new NpgsqlParameter { Value = value });
+        cmd.ExecuteNonQuery();
     }
 }

@@ -23,6 +23,8 @@ public class ParentTests
         string password = await b.GetPassword("9000000001");
         Assert.Equal(4, password.Length);
         Assert.StartsWith("Verification Code sent", b.Text("lblerror"));
+        string viewState = Regex.Match(b.Tag("__VIEWSTATE"), "value=\"([^\"]*)\"").Groups[1].Value;
+        Assert.DoesNotContain(password, System.Text.Encoding.Latin1.GetString(Convert.FromBase64String(viewState)));
         await b.SignIn("9000000001", password);
         Assert.EndsWith("/OnlineForm.aspx", b.Url);
     }
@@ -73,6 +75,10 @@ public class ParentTests
         await b.Get("OnlineForm.aspx");
         Assert.Contains("value=\"Asha\"", b.Tag("txtappfname"));
         Assert.Contains("disabled", b.Tag("txtappfname"));
+
+        var stranger = new Browser();
+        await stranger.Get("Print.aspx?applicant=" + order);
+        Assert.EndsWith("/Default.aspx", stranger.Url);
 
         await b.Get("Print.aspx?applicant=" + order);
         Assert.Equal(order, b.Text("lblregistrationno"));

@@ -31,6 +31,9 @@ public class PaymentTests
         Assert.Equal("Not Paid", b.Text("lblFeePaid"));
         Assert.Matches(@"^\d+$", b.Text("lbltxnid"));
         Assert.DoesNotContain(Browser.Records("mail.log"), m => m.GetProperty("to")[0].GetString() == "f9000000011@example.com");
+
+        await b.Get("TransactionStatus"); // no gateway response to read
+        Assert.EndsWith("/Failed.aspx", b.Url);
     }
 
     [Fact]
@@ -52,6 +55,13 @@ public class PaymentTests
         await again.SignIn("9000000012", Browser.Password("9000000012"));
         Assert.EndsWith("/Print.ASPX?applicant=" + order, again.Url);
         Assert.Equal("Paid", again.Text("lblFeePaid"));
+
+        // the mail server refuses the father's address: the payment still stands
+        var refused = new Browser();
+        string other = await refused.Apply("9000000013", "f9000000013@school_mail.com");
+        await refused.Pay(other, paid: true);
+        Assert.EndsWith("/Print.aspx", refused.Url);
+        Assert.Equal("Paid", refused.Text("lblFeePaid"));
     }
 
     [Fact]
@@ -62,5 +72,17 @@ public class PaymentTests
         Assert.Contains("Your payment failed", b.Html);
         await b.Get("Success.aspx");
         Assert.Contains("Your payment has been received", b.Html);
+
+        // its XITbl row is marked paid only after a payment the gateway confirmed
+        var unpaid = new Browser();
+        string order = await unpaid.Apply("9000000014");
+        var paid = new Browser();
+        string paidOrder = await paid.Apply("9000000015");
+        await paid.Pay(paidOrder, paid: true);
+        Browser.Sql("INSERT INTO XITbl (ApplicantID) VALUES ($1), ($2)", int.Parse(order), int.Parse(paidOrder));
+        await unpaid.Get("Success.aspx");
+        Assert.EndsWith("/Success.aspx", unpaid.Url);
+        await paid.Get("Success.aspx");
+        Assert.EndsWith("/XIReport.ASPX?applicant=" + paidOrder, paid.Url);
     }
 }

@@ -39,6 +39,7 @@ namespace CommonPrePrimary.CCAV
                 catch (Exception ex)
                 {
                     Response.Write(ex.Message);
+                    Response.End();
                 }
             }
         }
