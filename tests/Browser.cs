@@ -53,7 +53,7 @@ class Browser
 
     public string Text(string id) => WebUtility.HtmlDecode(Regex.Match(Html, $"id=\"{id}\"[^>]*>([^<]*)<").Groups[1].Value);
 
-    static string Attribute(string tag, string name)
+    public static string Attribute(string tag, string name)
     {
         var m = Regex.Match(tag, $"\\b{name}=\"([^\"]*)\"");
         return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;

@@ -23,7 +23,7 @@ public class ParentTests
         string password = await b.GetPassword("9000000001");
         Assert.Equal(4, password.Length);
         Assert.StartsWith("Verification Code sent", b.Text("lblerror"));
-        string viewState = Regex.Match(b.Tag("__VIEWSTATE"), "value=\"([^\"]*)\"").Groups[1].Value;
+        string viewState = Browser.Attribute(b.Tag("__VIEWSTATE"), "value");
         Assert.DoesNotContain(password, System.Text.Encoding.Latin1.GetString(Convert.FromBase64String(viewState)));
         await b.SignIn("9000000001", password);
         Assert.EndsWith("/OnlineForm.aspx", b.Url);
