@@ -34,7 +34,6 @@ namespace CommonPrePrimary
 
                     btnsave.Enabled = false;
                     Chkdeclare.Checked = false;
-                    Chkdeclare.Checked = false;
                     pnlhidesibling.Visible = false;
                     pnlhideAdnum.Visible = false;
                 }

@@ -19,22 +19,21 @@ namespace CommonPrePrimary
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!this.Page.IsPostBack)
-                if (!this.Page.IsPostBack)
+            {
+                id = Request.QueryString["applicant"];
+                int idd= Convert.ToInt32(Session["ApplicationID"]);
+                if (idd==0)
                 {
-                    id = Request.QueryString["applicant"];
-                    int idd= Convert.ToInt32(Session["ApplicationID"]);
-                    if (idd==0)
+                    int.TryParse(id, out idd);
+                    if (Session["UserName"] == null && BRILARIA_Student_Apllicant.Getdetails(Convert.ToInt32(Session["id"])).Tables[0].Select("ApplicantID=" + idd).Length == 0)
                     {
-                         int.TryParse(id, out idd);
-                         if (Session["UserName"] == null && BRILARIA_Student_Apllicant.Getdetails(Convert.ToInt32(Session["id"])).Tables[0].Select("ApplicantID=" + idd).Length == 0)
-                         {
-                             Response.Redirect("Default.aspx");
-                         }
+                        Response.Redirect("Default.aspx");
                     }
-                    PrintDetail(idd);
-                    
-
                 }
+                PrintDetail(idd);
+                
+
+            }
         }
 
         private void PrintDetail(int id)
@@ -65,7 +64,6 @@ namespace CommonPrePrimary
             lblfathername1.Text = dt.Rows[0]["FatherName"].ToString();
             lblmothername.Text = dt.Rows[0]["MotherName"].ToString();
             lblmothername1.Text = dt.Rows[0]["MotherName"].ToString();
-            lblfatocu.Text = dt.Rows[0]["fathoccu"].ToString();
             lblfatocu.Text = dt.Rows[0]["fathoccu"].ToString();
             lblmotocu.Text = dt.Rows[0]["mothocuu"].ToString();
             lblfatofcaddress.Text = dt.Rows[0]["Fatofcaddress"].ToString();

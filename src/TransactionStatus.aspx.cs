@@ -104,9 +104,6 @@ namespace CommonPrePrimary
                             Session["ApplicationID"] = order_id;
 
                             Response.Redirect("Print.aspx");
-
-
-                            Response.Redirect("Print.aspx");
                         }
                         else
                         {
