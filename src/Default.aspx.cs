@@ -33,9 +33,9 @@ namespace CommonPrePrimary
         public void SendNotification(string EMAIL, string mobileno)
         {
             
-            string SENDER = generatePassword(4);
-             lblnumber.Text = SENDER;
-            send(mobileno, "GRNSMS", "Dear Parent,  " + SENDER + " is the password for login in online registration form session 2024-25  GREENFIELD");
+            string password = generatePassword(4);
+             lblnumber.Text = password;
+            send(mobileno, "GRNSMS", "Dear Parent,  " + password + " is the password for login in online registration form session 2024-25  GREENFIELD");
 
             if (!string.IsNullOrEmpty(txtnewUserName.Text))
             {
@@ -46,8 +46,8 @@ namespace CommonPrePrimary
         public void send(string mobileNo, string Senderid, string message)
         {
 #pragma warning disable SYSLIB0014 // Type or member is obsolete
-            string msgstr = "YOUR_SMS_API_KEY";
-            string url = string.Format("http://sms.gateway.example/api/mt/SendSMS?APIKEY={0}&senderid={1}&channel=Trans&DCS=0&flashsms=0&number={2}&text={3}", msgstr, Senderid, mobileNo, message);
+            string apiKey = "YOUR_SMS_API_KEY";
+            string url = string.Format("http://sms.gateway.example/api/mt/SendSMS?APIKEY={0}&senderid={1}&channel=Trans&DCS=0&flashsms=0&number={2}&text={3}", apiKey, Senderid, mobileNo, message);
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             StreamReader sr = new StreamReader(response.GetResponseStream());
@@ -77,8 +77,8 @@ namespace CommonPrePrimary
             try
             {
 
-                string SENDER = generatePassword(4);
-                lblnumber.Text = SENDER;
+                string password = generatePassword(4);
+                lblnumber.Text = password;
                 MailMessage mailMessage = new MailMessage();
                 mailMessage.IsBodyHtml = true;
                 mailMessage.From = new MailAddress("no-reply@school.example");
@@ -86,7 +86,7 @@ namespace CommonPrePrimary
                 mailMessage.Subject = "Verification Code To be used in   Online Pre-School Form for GREENFIELD ACADEMY";
                 mailMessage.IsBodyHtml = true;
 
-                string body = "<html><body><b> Your Password to be used for login in Pre-School Login Form : </b>" + SENDER.ToString() + "</body></html>";
+                string body = "<html><body><b> Your Password to be used for login in Pre-School Login Form : </b>" + password.ToString() + "</body></html>";
 
                 mailMessage.Body = body.ToString();
                 mailMessage.Priority = MailPriority.High;

@@ -14,7 +14,7 @@ namespace CommonPrePrimary
         private string cs = System.Configuration.ConfigurationManager.ConnectionStrings["LocalSqlServer"].ConnectionString;
         protected void Page_Load(object sender, EventArgs e)
         {
-            int id = Convert.ToInt32(Session["ApplicationId"]);
+            int id = Convert.ToInt32(Session["ApplicationID"]);
             string txnId = Convert.ToString(Session["Atom_txn_Id"]);
 
             using SqlConnection con = new SqlConnection(cs);

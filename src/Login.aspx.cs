@@ -12,7 +12,7 @@ namespace CommonPrePrimary
 {
     public partial class Login : System.Web.UI.Page
     {
-        string ctr = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["LocalSqlServer"].ConnectionString;
+        string cs = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["LocalSqlServer"].ConnectionString;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -23,7 +23,7 @@ namespace CommonPrePrimary
         }
         protected void btnlogin_Click(object sender, EventArgs e)
         {
-            using SqlConnection sqlcon = new SqlConnection(ctr);
+            using SqlConnection sqlcon = new SqlConnection(cs);
             sqlcon.Open();
             SqlCommand cmd = new SqlCommand("SELECT * FROM MIRMUserSection WHERE USERID=@UserId AND PASSWORD =@Password AND USERTYPE=1", sqlcon);
             cmd.Parameters.AddWithValue("@UserId", txtusername.Text);

@@ -21,16 +21,16 @@ namespace CommonPrePrimary
             if (!this.Page.IsPostBack)
             {
                 id = Request.QueryString["applicant"];
-                int idd= Convert.ToInt32(Session["ApplicationID"]);
-                if (idd==0)
+                int applicantId= Convert.ToInt32(Session["ApplicationID"]);
+                if (applicantId==0)
                 {
-                    int.TryParse(id, out idd);
-                    if (Session["UserName"] == null && BRILARIA_Student_Apllicant.Getdetails(Convert.ToInt32(Session["id"])).Tables[0].Select("ApplicantID=" + idd).Length == 0)
+                    int.TryParse(id, out applicantId);
+                    if (Session["UserName"] == null && BRILARIA_Student_Apllicant.Getdetails(Convert.ToInt32(Session["id"])).Tables[0].Select("ApplicantID=" + applicantId).Length == 0)
                     {
                         Response.Redirect("Default.aspx");
                     }
                 }
-                PrintDetail(idd);
+                PrintDetail(applicantId);
                 
 
             }

@@ -21,7 +21,7 @@ namespace CommonPrePrimary
         string EmailID;
         protected void Page_Load(object sender, EventArgs e)
         {
-            int appID = Convert.ToInt32(Session["ApplicationId"]);
+            int appID = Convert.ToInt32(Session["ApplicationID"]);
             globalid=appID;
             string ATOM_txn = Convert.ToString(Session["Atom_txn_Id"]);
             

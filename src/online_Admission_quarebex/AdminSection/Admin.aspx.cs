@@ -17,7 +17,7 @@ namespace online_Admission_quarebex.AdminSection
 {
     public partial class Admin : System.Web.UI.Page
     {
-        string ctr = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["LocalSqlServer"].ConnectionString;
+        string cs = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["LocalSqlServer"].ConnectionString;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -66,7 +66,7 @@ namespace online_Admission_quarebex.AdminSection
 
         private DataTable ApplicantDetail()
         {
-            using (SqlConnection con = new SqlConnection(ctr))
+            using (SqlConnection con = new SqlConnection(cs))
             {
                 using (SqlCommand cmd = new SqlCommand("SELECT ApplicantID,case when IsSubmit=1 then 'Paid' else 'Not Paid' end as PaymentStatus,TransactionID,class,UPPER(ApplicantFirstName)+' '+UPPER(ApplicantMiddleName)+' '+UPPER(ApplicantLastName) as ApplicantName,UPPER (DOB) DOB, UPPER(Age) Age, UPPER(Gender) Gender,UPPER (Category) Category,UPPER (Aadhar)Aadhar,UPPER (MotherTounge)MotherTounge,UPPER (FatherFirstName) FatherFirstName, UPPER (MotherFirstName)MotherFirstName,UPPER (Fatheroccupation)Fatheroccupation,UPPER (Motheroccupation)Motheroccupation,UPPER (Fatofcaddress)Fatofcaddress, UPPER (MotofcAddress)MotofcAddress, UPPER(FatherMobileNum)FatherMobileNum,MotherMobileNum,UPPER (FatherEmailID)FatherEmailID,UPPER (MotherEmailID)MotherEmailID,UPPER (CorrespondenceAddress)CorrespondenceAddress,UPPER (CCity)CCity,UPPER (CState)CState,UPPER (CPinCode)CPinCode,UPPER (PreviousSchool) PreviousSchool,UPPER (Medium)Medium,UPPER (Marks) Marks, UPPER (Sibling)Sibling,UPPER (AdmissionNo)AdmissionNo,UPPER (SiblingName1)SiblingName1,UPPER (ClassSection1), CreateDate as Submitted_Date FROM tbl_ApplicantDetail order by ApplicantID asc"))
                 {
