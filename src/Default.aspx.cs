@@ -51,7 +51,7 @@ namespace CommonPrePrimary
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             StreamReader sr = new StreamReader(response.GetResponseStream());
-            string result = sr.ReadToEnd();
+            sr.ReadToEnd();
             sr.Close();
             response.Close();
         }
@@ -65,7 +65,7 @@ namespace CommonPrePrimary
             {
                 SendNotification(txtnewUserName.Text, txtmotmobileno.Text);
                 lblnumber.Visible = false;
-                var OTPgenerated = BRILARIA_Student_Apllicant.ParentLogin(txtnewUserName.Text.Trim(), txtmotmobileno.Text.Trim(), (lblnumber.Text.Trim())).Tables[0];
+                BRILARIA_Student_Apllicant.ParentLogin(txtnewUserName.Text.Trim(), txtmotmobileno.Text.Trim(), lblnumber.Text.Trim());
                
                 lblerror.Visible = true;
                 lblerror.Text = "Verification Code sent on your Mobile No.(please wait for 2-3 minutes to receive the login password.)";
@@ -86,9 +86,9 @@ namespace CommonPrePrimary
                 mailMessage.Subject = "Verification Code To be used in   Online Pre-School Form for GREENFIELD ACADEMY";
                 mailMessage.IsBodyHtml = true;
 
-                string body = "<html><body><b> Your Password to be used for login in Pre-School Login Form : </b>" + password.ToString() + "</body></html>";
+                string body = "<html><body><b> Your Password to be used for login in Pre-School Login Form : </b>" + password + "</body></html>";
 
-                mailMessage.Body = body.ToString();
+                mailMessage.Body = body;
                 mailMessage.Priority = MailPriority.High;
                 NetworkCredential netCredential = new NetworkCredential("SMTP_USER", "SMTP_PASSWORD");
 

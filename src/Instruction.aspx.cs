@@ -29,8 +29,6 @@ namespace CommonPrePrimary
                 if (Session["id"] != null)
                 {
 
-                    string idd = Session["id"].ToString();
-
                     btnsave.Enabled = false;
                 }
                 else

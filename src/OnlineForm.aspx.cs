@@ -233,10 +233,10 @@ namespace CommonPrePrimary
 
                     var dtappdetail = BRILARIA_Student_Apllicant.AddApplicantDetail(parentfk, ddlclass.SelectedValue, txtappfname.Text.Trim(),
                                 txtappmname.Text.Trim(), txtapplname.Text.Trim(), DateTime.ParseExact(txtdob.Text, "dd/MM/yyyy", System.Globalization.CultureInfo.CurrentCulture),
-                                txtage.Text.Trim(), ddlgender.SelectedValue.ToString(), ddlcategory.SelectedValue, txtaadhar.Text.Trim(), txtmotounge.Text.Trim(),
+                                txtage.Text.Trim(), ddlgender.SelectedValue, ddlcategory.SelectedValue, txtaadhar.Text.Trim(), txtmotounge.Text.Trim(),
                                  txtfmfname.Text.Trim(), txtmfname.Text.Trim(), txtfatheroccu.Text.Trim(), txtmotherocu.Text.Trim(), txtfatofcadress.Text.Trim(), txtmotofcaddress.Text.Trim(),
                                txtfatmobileno.Text.Trim(), txtmotmobileno.Text.Trim(), txtfatemailid.Text.Trim(), txtmotemailid.Text.Trim(), txtcaddress.Text.Trim(), txtccity.Text,
-                               ddlcstate.SelectedValue.ToString(), txtcpin.Text.Trim(), txtPreSchl.Text.Trim(), txtMedium.Text.Trim(),
+                               ddlcstate.SelectedValue, txtcpin.Text.Trim(), txtPreSchl.Text.Trim(), txtMedium.Text.Trim(),
                                 txtMarks.Text.Trim(), ddlsibling.SelectedValue, txtadmNum.Text.Trim(), txtsiblingName1.Text.Trim(), txtsiblingclassSection1.Text.Trim(),
                                 photoname, motherphotoname, fatherphotoname).Tables[0];
                     if (dtappdetail.Rows.Count > 0)
@@ -297,7 +297,6 @@ namespace CommonPrePrimary
                 DataTable dt = ds.Tables[0];
                 string Applicantname = dt.Rows[0]["ApplicantName"].ToString();
                 string fathername = dt.Rows[0]["FatherName"].ToString();
-                string dob = dt.Rows[0]["DOB"].ToString();
                 string fathmno = dt.Rows[0]["FatherMobileNum"].ToString();
                 string fathmid = dt.Rows[0]["FatherEmailID"].ToString();
                 Session["ApplicationID"] = ApplicantID;
@@ -315,7 +314,6 @@ namespace CommonPrePrimary
                     DataTable dt = ds.Tables[0];
                     string Applicantname = dt.Rows[0]["ApplicantName"].ToString();
                     string fathername = dt.Rows[0]["FatherName"].ToString();
-                    string dob = dt.Rows[0]["DOB"].ToString();
                     string fathmno = dt.Rows[0]["FatherMobileNum"].ToString();
                     string fathmid = dt.Rows[0]["FatherEmailID"].ToString();
                     Session["ApplicationID"] = ApplicantID;
@@ -329,7 +327,7 @@ namespace CommonPrePrimary
 
         protected void btnpswsave_Click(object sender, EventArgs e)
         {
-            var dtchgPsw = BRILARIA_Student_Apllicant.ChangePSW(Session["EmailID"].ToString(), txtold_UserName.Text.Trim(), txt_New_Password.Text.Trim()).Tables[0];
+            BRILARIA_Student_Apllicant.ChangePSW(Session["EmailID"].ToString(), txtold_UserName.Text.Trim(), txt_New_Password.Text.Trim());
 
         }
         protected void ddlsibling_SelectedIndexChanged(object sender, EventArgs e)
@@ -365,15 +363,15 @@ namespace CommonPrePrimary
             string formName = "customerData";
 
             NameValueCollection inputs = new NameValueCollection();
-            inputs.Add("tid", TxnID.ToString());
+            inputs.Add("tid", TxnID);
             inputs.Add("merchant_id", "YOUR_MERCHANT_ID");
-            inputs.Add("order_id", TxnID.ToString());
+            inputs.Add("order_id", TxnID);
             inputs.Add("amount", amount);
             inputs.Add("currency", "INR");
             inputs.Add("redirect_url", "https://admission.school.example/TransactionStatus");
             inputs.Add("cancel_url", "https://admission.school.example/Failed");
             inputs.Add("language", "EN");
-            inputs.Add("merchant_param1", TxnID.ToString());
+            inputs.Add("merchant_param1", TxnID);
             inputs.Add("merchant_param2", StudentName);
             inputs.Add("merchant_param3", FatherName);
             inputs.Add("merchant_param4", PhoneNo);
@@ -387,7 +385,7 @@ namespace CommonPrePrimary
             {
                 if (inputs.Keys[i] == "amount")
                 {
-                    if (Session["Amount"].ToString() == inputs["amount"] && inputs["amount"].ToString() != "0")
+                    if (Session["Amount"].ToString() == inputs["amount"] && inputs["amount"] != "0")
                     {
                         Response.Write(string.Format("<input name=\"{0}\" type=\"hidden\" value=\"{1}\">", inputs.Keys[i], inputs[inputs.Keys[i]]));
                     }

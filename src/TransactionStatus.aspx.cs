@@ -98,7 +98,7 @@ namespace CommonPrePrimary
                     {
                         txn_status = "0";
                         Session["flag"] = txn_status;
-                        string Result = Success(Convert.ToInt32(order_id), Convert.ToString(tracking_id));
+                        string Result = Success(Convert.ToInt32(order_id), tracking_id);
                         if (Result == "Success")
                         {
                             Session["ApplicationID"] = order_id;
@@ -110,7 +110,7 @@ namespace CommonPrePrimary
                             txn_status = "-1";
                             Session["flag"] = txn_status;
 
-                            UpdateFailed(Convert.ToInt32(order_id), Convert.ToString(tracking_id));
+                            UpdateFailed(Convert.ToInt32(order_id), tracking_id);
                             Response.Redirect("Failed.aspx");
                         }
                     }
@@ -120,7 +120,7 @@ namespace CommonPrePrimary
                         txn_status = "-1";
                         Session["flag"] = txn_status;
 
-                        UpdateFailed(Convert.ToInt32(order_id), Convert.ToString(tracking_id));
+                        UpdateFailed(Convert.ToInt32(order_id), tracking_id);
                         Response.Redirect("Failed.aspx");
                     }
 
@@ -251,7 +251,7 @@ namespace CommonPrePrimary
             body = "Dear Candidate,<br/> <br/> Your Online Application has been submitted successfully. Following are the details:<br/><br/>  Your Registration No. is: </b>" + ApplicationNo.ToString() + ".<br /><br/><b>Reprint Your Form:  </b>http://admission.school.example/print.ASPX?applicant=" + ApplicationNo.ToString()+"<br/> <b>Please keep the provisional registration number safely.";
 
 
-            message.Body = body.ToString();
+            message.Body = body;
             message.Priority = MailPriority.High;
             NetworkCredential AuthenticationInfo = new NetworkCredential("office@school.example", "<smtp-password>");
 

@@ -88,8 +88,7 @@ namespace online_Admission_quarebex.AdminSection
 
             DataSet ds = new DataSet();
 
-            DataTable tb = new DataTable("ApplicantDetail");
-            tb = ApplicantDetail();
+            DataTable tb = ApplicantDetail();
             ds.Tables.Add(tb);
             return ds;
         }
