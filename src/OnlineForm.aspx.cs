@@ -49,7 +49,7 @@ namespace CommonPrePrimary
         public void getdetail()
         {
 
-            var dt = BRILARIA_Student_Apllicant.Getdetails(Convert.ToInt32(parentfk)).Tables[0];
+            var dt = BRILARIA_Student_Apllicant.Getdetails(Convert.ToInt32(parentfk)).Tables[Table.tbl_ApplicantDetail];
 
             if (dt.Rows.Count > 0)
             {
@@ -294,7 +294,7 @@ namespace CommonPrePrimary
             {
                 ApplicantID = aplicantid;
                 DataSet ds = BRILARIA_Student_Apllicant.Print(ApplicantID);
-                DataTable dt = ds.Tables[0];
+                DataTable dt = ds.Tables[Table.tbl_ApplicantDetail];
                 string Applicantname = dt.Rows[0]["ApplicantName"].ToString();
                 string fathername = dt.Rows[0]["FatherName"].ToString();
                 string fathmno = dt.Rows[0]["FatherMobileNum"].ToString();
@@ -311,7 +311,7 @@ namespace CommonPrePrimary
                 if (ApplicantID > 0)
                 {
                     DataSet ds = BRILARIA_Student_Apllicant.Print(ApplicantID);
-                    DataTable dt = ds.Tables[0];
+                    DataTable dt = ds.Tables[Table.tbl_ApplicantDetail];
                     string Applicantname = dt.Rows[0]["ApplicantName"].ToString();
                     string fathername = dt.Rows[0]["FatherName"].ToString();
                     string fathmno = dt.Rows[0]["FatherMobileNum"].ToString();
