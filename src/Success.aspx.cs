@@ -17,12 +17,10 @@ namespace CommonPrePrimary
     public partial class Success : System.Web.UI.Page
     {
         string cs = System.Configuration.ConfigurationManager.ConnectionStrings["LocalSqlServer"].ConnectionString;
-        int globalid;
         string EmailID;
         protected void Page_Load(object sender, EventArgs e)
         {
             int appID = Convert.ToInt32(Session["ApplicationID"]);
-            globalid=appID;
             string ATOM_txn = Convert.ToString(Session["Atom_txn_Id"]);
             
             using (SqlConnection con = new SqlConnection(cs))
