@@ -25,7 +25,7 @@ namespace CommonPrePrimary
                 if (applicantId==0)
                 {
                     int.TryParse(id, out applicantId);
-                    if (Session["UserName"] == null && BRILARIA_Student_Apllicant.Getdetails(Convert.ToInt32(Session["id"])).Tables[0].Select("ApplicantID=" + applicantId).Length == 0)
+                    if (Session["UserName"] == null && BRILARIA_Student_Apllicant.Getdetails(Convert.ToInt32(Session["id"])).Tables[Table.tbl_ApplicantDetail].Select("ApplicantID=" + applicantId).Length == 0)
                     {
                         Response.Redirect("Default.aspx");
                     }
